@@ -15,6 +15,8 @@ namespace TwiCasViewer
         public string user { get; set; }
     }
 
+    public delegate void UserDropEventHandler(object sender, UserDropEventArgs e);
+
 	public partial class FormCover : Form
 	{
         public event UserDropEventHandler handler;

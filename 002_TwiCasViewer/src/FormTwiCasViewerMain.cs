@@ -448,9 +448,11 @@ namespace TwiCasViewer
 
         private void toolStripMenuItemTopMost_Click(object sender, EventArgs e)
         {
-            // TopMost is bound to the TopMost setting with OnPropertyChanged, so toggling it here
-            // also updates the setting that is saved on close.
+            // TopMost is bound to the TopMost setting, but Form has no TopMostChanged event for
+            // OnPropertyChanged to follow, so the binding writes the new value to the setting that
+            // is saved on close.
             TopMost = !TopMost;
+            DataBindings["TopMost"].WriteValue();
             toolStripMenuItemTopMost.Checked = TopMost;
         }
 
