@@ -398,9 +398,9 @@ namespace TwiCasViewer
         {
             Properties.Settings.Default.User = user;
             currentUser = user;
-            // The player page comes from the user setting htmlcode2, with every __USER__ replaced
-            // by the name.
-            string new_config = Properties.Settings.Default.htmlcode2.Replace("__USER__", user);
+            // The player page comes from the user setting htmlcode, with every __USER__ replaced
+            // by the name and __WIDTH__ and __HEIGHT__ by the size below.
+            string new_config = Properties.Settings.Default.htmlcode.Replace("__USER__", user);
             int w;
             int h;
             // The 100% size is exactly double the 50% size: 640 x 396 against 320 x 198.
@@ -462,6 +462,7 @@ namespace TwiCasViewer
             toolStripMenuItemSize100.Checked = false;
             // The page is rebuilt for the last stored user, and its size is chosen from the
             // HalfSize setting.
+            TwiCasViewer.Properties.Settings.Default.HalfSize = true;
             ShowPage(TwiCasViewer.Properties.Settings.Default.User);
         }
 
@@ -469,6 +470,7 @@ namespace TwiCasViewer
         {
             toolStripMenuItemSize50.Checked = false;
             toolStripMenuItemSize100.Checked = true;
+            TwiCasViewer.Properties.Settings.Default.HalfSize = false;
             ShowPage(TwiCasViewer.Properties.Settings.Default.User);
         }
 
@@ -583,6 +585,10 @@ namespace TwiCasViewer
         }
         private void buttonReload_Click(object sender, EventArgs e)
         {
+            if (!null_or_empty(currentUser))
+            {
+                ShowPage(currentUser);
+            }
         }
     }
 }
