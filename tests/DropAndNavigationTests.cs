@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 using TwiCasViewer;
 using Xunit;
@@ -29,6 +31,13 @@ namespace TwiCas.Tests
         {
             Viewer.Run(form =>
             {
+                // The cover shows while the pointer is in the browser area, also after a resize.
+                WebBrowser browser = Viewer.Find<WebBrowser>(form, "webBrowserTwiCasView");
+                Assert.Equal(browser.RectangleToScreen(browser.ClientRectangle), Viewer.Private(form, "ScreenClientRectangle"));
+                form.Size = new Size(form.Width + 100, form.Height + 50);
+                Viewer.Private(form, "OnResizeEnd", EventArgs.Empty);
+                Assert.Equal(browser.RectangleToScreen(browser.ClientRectangle), Viewer.Private(form, "ScreenClientRectangle"));
+
                 FormCover cover = (FormCover)Viewer.Private(form, "formCoverPanel");
                 Viewer.Private(form, "showHideFormCoverPanel", true);
                 Assert.True(cover.Visible);
@@ -50,7 +59,7 @@ namespace TwiCas.Tests
                 Assert.Contains("user=carol&lang=ja", Viewer.Printed(() => browser.Navigate("http://twitcasting.tv/carol")));
                 Assert.False(cancelled);
 
-                browser.Navigate("http://example.com/");
+                Viewer.Printed(() => browser.Navigate("http://example.com/"));
                 Assert.True(cancelled);
                 Assert.DoesNotContain("user=dave", Viewer.Printed(() => browser.Navigate("http://twitcasting.tv/dave")));
                 Assert.True(cancelled);

@@ -59,13 +59,13 @@ namespace TwiCas.Tests
             return field != null ? field.GetValue(owner) : ((MethodInfo)member).Invoke(owner, args);
         }
 
-        // What the page engine printed while the action ran.
+        // What the page engine printed while the action ran and the pages it started loaded.
         public static string Printed(Action action)
         {
             TextWriter console = Console.Out;
             StringWriter printed = new StringWriter();
             Console.SetOut(printed);
-            try { action(); }
+            try { action(); Application.DoEvents(); }
             finally { Console.SetOut(console); }
             return printed.ToString();
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 using TwiCasViewer;
 using TwiCasViewer.Properties;
@@ -18,6 +20,26 @@ namespace TwiCas.Tests
                                            "ftp://twitcasting.tv/alice", "twitcasting.tv/alice" })
             {
                 Assert.Null(TwicasUrl.getUserNameFromUrl(url));
+            }
+        }
+
+        // Starts the program as its users do, before its first page has loaded, and reads what the
+        // page engine prints until the page is written or the program ends.
+        [Fact]
+        public void StartWithALinkShowsThatBroadcaster()
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "TwiCasViewer.exe http://twitcasting.tv/alice 40 60");
+            start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.EnvironmentVariables["MONO_BROWSER_ENGINE"] = "webkit";
+            using (Process viewer = Process.Start(start))
+            {
+                string line;
+                do line = viewer.StandardOutput.ReadLine();
+                while (line != null && !line.Contains("user=alice&lang=ja"));
+                if (!viewer.HasExited) viewer.Kill();
+                Assert.NotNull(line);
             }
         }
 

@@ -432,8 +432,12 @@ namespace TwiCasViewer
         private void ShowBlank()
         {
             webBrowserTwiCasView.Navigate("about:blank");
-            // This blocks the UI thread for one second to give the blank page time to load.
-            Thread.Sleep(1000);
+            // Messages are pumped for up to one second, so the blank page can load meanwhile.
+            for (int i = 0; i < 100 && webBrowserTwiCasView.Document == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         private void panelTop_DragDrop(object sender, DragEventArgs e)
@@ -548,14 +552,15 @@ namespace TwiCasViewer
         private void formCoverPanelMove()
         {
             // The browser's client area is converted to screen coordinates, and the pointer is
-            // tested against that rectangle.
+            // tested against that rectangle once it is moved to where the cover goes.
             ScreenClientRectangle = this.RectangleToScreen(this.webBrowserTwiCasView.ClientRectangle);
             Point p = ScreenClientRectangle.Location;
             Point p2 = panelBrowser.Location;
-            // The cover is pushed down by the panel's offset. For example, a browser origin at
+            // The cover is pushed down by the panel's offset. For example, a form client origin at
             // screen (100, 200) and a panel at (0, 31) put the cover at (100, 231).
             p.Offset(p2.X, panelBrowser.Location.Y);
             formCoverPanel.Location = p;
+            ScreenClientRectangle.Location = p;
         }
         private void Form1_LocationChanged(object sender, EventArgs e)
         {
@@ -582,6 +587,7 @@ namespace TwiCasViewer
         private void FormTwiCasViewerMain_ResizeEnd(object sender, EventArgs e)
         {
             resizing = false;
+            formCoverPanelMove();
         }
         private void buttonReload_Click(object sender, EventArgs e)
         {

@@ -1,9 +1,11 @@
 // Stand-in for the page engine behind System.Windows.Forms.WebBrowser under Mono, which Debian
 // packages without one. Mono loads it as the assembly "mono-webkit" when MONO_BROWSER_ENGINE=webkit.
-// It renders nothing: a navigation starts a new empty document and raises the load events, a
-// write appends to the document, and both are printed to standard output.
+// It renders nothing: a navigation starts a new empty document and, like a real engine, raises the
+// load events once the window's message loop runs; a write appends to the document, and both are
+// printed to standard output.
 using System;
 using System.Text;
+using System.Windows.Forms;
 using Mono.WebBrowser;
 using Mono.WebBrowser.DOM;
 
@@ -14,9 +16,11 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser, INavigation
     {
         private Document document = new Document("about:blank");
+        private Control browser;
 
         public bool Load(IntPtr handle, int width, int height)
         {
+            browser = Control.FromHandle(handle);
             Initialized = true;
             return true;
         }
@@ -25,9 +29,12 @@ namespace Mono.WebKit
         {
             Console.WriteLine("page engine: go " + url);
             document = new Document(url);
-            LoadStarted?.Invoke(this, new LoadStartedEventArgs(url, null));
-            LoadCommited?.Invoke(this, new LoadCommitedEventArgs(url));
-            LoadFinished?.Invoke(this, new LoadFinishedEventArgs(url));
+            browser.BeginInvoke((MethodInvoker)delegate
+            {
+                LoadStarted?.Invoke(this, new LoadStartedEventArgs(url, null));
+                LoadCommited?.Invoke(this, new LoadCommitedEventArgs(url));
+                LoadFinished?.Invoke(this, new LoadFinishedEventArgs(url));
+            });
         }
 
         public void Go(string url, LoadFlags flags) { Go(url); }
