@@ -76,8 +76,14 @@ namespace TwiCas
             {
                 Stream st = res.GetResponseStream();
                 StreamReader sr = new StreamReader(st, Encoding.UTF8);
-                strJSON = sr.ReadToEnd();
-                sr.Close();
+                try
+                {
+                    strJSON = sr.ReadToEnd();
+                }
+                finally
+                {
+                    sr.Close();
+                }
 
                 if (strJSON.Length > 11)
                 {
@@ -154,6 +160,7 @@ namespace TwiCas
                     comment[count].message = "";
                     comment[count].userID = "";
                     comment[count].commentID = 0;
+                    comment[count].name = "";
 
                     JObject task = obj as JObject;
                     foreach (KeyValuePair<string, JToken> data in task)

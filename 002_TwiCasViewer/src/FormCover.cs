@@ -59,9 +59,8 @@ namespace TwiCasViewer
                 // browser area. For example, a width of 259 and a label width of 149 put the label
                 // at x = 55.
                 labelDrop.Location = new Point((this.Width - labelDrop.Width) / 2, labelDrop.Location.Y);
-                // The spinner's new y is half of the space below its current top. For example,
-                // (182 - 70) / 2 = 56.
-                pictureBoxKururu.Location = new Point((this.Width - pictureBoxKururu.Width) / 2, (this.Height - pictureBoxKururu.Location.Y) / 2);
+                // The spinner is centred both ways. For example, (182 - 43) / 2 = 69.
+                pictureBoxKururu.Location = new Point((this.Width - pictureBoxKururu.Width) / 2, (this.Height - pictureBoxKururu.Height) / 2);
             }
         }
 

@@ -305,8 +305,9 @@ namespace TwiCasViewer
         private void Form1_Load(object sender, EventArgs e)
         {
             formCoverPanelMove();
-            // This forces the 50% item to look checked, whatever HalfSize holds.
-            toolStripMenuItemSize50.Checked = true;
+            // The size items' check marks follow the HalfSize setting.
+            toolStripMenuItemSize50.Checked = Properties.Settings.Default.HalfSize;
+            toolStripMenuItemSize100.Checked = !Properties.Settings.Default.HalfSize;
             ArgsPrepare();
         }
 
@@ -495,7 +496,7 @@ namespace TwiCasViewer
             }
             else
             {
-                this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+                this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             }
         }
         /// <summary>
