@@ -9,9 +9,9 @@ namespace TwiCas.Tests
         [Fact]
         public void SizeMenuRebuildsThePageForTheStoredUser()
         {
-            Settings.Default.User = "erin";
             Viewer.Run(form =>
             {
+                Settings.Default.User = "erin";
                 ToolStripMenuItem half = (ToolStripMenuItem)Viewer.Menu(form, "toolStripMenuItemSize50");
                 ToolStripMenuItem full = (ToolStripMenuItem)Viewer.Menu(form, "toolStripMenuItemSize100");
 
