@@ -108,8 +108,8 @@ namespace TwiCas
             // Anything that is not a JSON object yields an empty name.
             if (obj.GetType().Name == "JObject")
             {
-                JObject task = obj as JObject;
-                foreach (KeyValuePair<string, JToken> data in task)
+                JObject userStatus = obj as JObject;
+                foreach (KeyValuePair<string, JToken> data in userStatus)
                 {
                     string key = data.Key;
                     string value = data.Value.ToString();
@@ -143,7 +143,6 @@ namespace TwiCas
                 return 0;
             }
             Object jsonObj = JsonConvert.DeserializeObject(strJSON);
-            jsonObj.GetType();
             // The cast throws if the response is valid JSON but not an array.
             JArray jA = (JArray)jsonObj;
 
@@ -162,29 +161,24 @@ namespace TwiCas
                     comment[count].commentID = 0;
                     comment[count].name = "";
 
-                    JObject task = obj as JObject;
-                    foreach (KeyValuePair<string, JToken> data in task)
+                    JObject entry = obj as JObject;
+                    foreach (KeyValuePair<string, JToken> data in entry)
                     {
-                        Object data_obj = data;
-                        KeyValuePair<string, JToken> data2 = (KeyValuePair<string, JToken>)data_obj;
-                        string data2_key = data2.Key;
-                        Object data2_Value = data2.Value;
-
-                        switch (data2_key)
+                        switch (data.Key)
                         {
                             case "message":
-                                comment[count].message = data2_Value.ToString();
+                                comment[count].message = data.Value.ToString();
                                 break;
                             case "userid":
-                                comment[count].userID = data2_Value.ToString();
+                                comment[count].userID = data.Value.ToString();
                                 break;
                             case "commentid":
                                 // Convert.ToUInt32 throws on a negative or non-numeric id, and
                                 // that exception propagates to the caller.
-                                comment[count].commentID = Convert.ToUInt32(data2_Value.ToString());
+                                comment[count].commentID = Convert.ToUInt32(data.Value.ToString());
                                 break;
                             case "userstatus":
-                                comment[count].name = GetName(data2_Value);
+                                comment[count].name = GetName(data.Value);
                                 break;
                         }
                     }
@@ -232,8 +226,8 @@ namespace TwiCas
 
             if (objType.Name == "JObject")
             {
-                JObject task = jsonObj as JObject;
-                foreach (KeyValuePair<string, JToken> data in task)
+                JObject status = jsonObj as JObject;
+                foreach (KeyValuePair<string, JToken> data in status)
                 {
                     string key = data.Key;
                     string value = data.Value.ToString();
