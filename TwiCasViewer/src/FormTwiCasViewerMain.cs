@@ -21,7 +21,7 @@ namespace TwiCasViewer
     public class FormTwiCasViewerMain : Form
     {
         // ブラウザのナビゲーションを抑止済みか
-        private Boolean dropf = false;
+        private Boolean navigationCancelled = false;
         // ブラウザ表示域のスクリーン座標
         private Rectangle ScreenClientRectangle;
         // ポインタがscreenClientRectangle内にあるか
@@ -133,7 +133,7 @@ namespace TwiCasViewer
             this.toolStripMenuItemSize100.Name = "toolStripMenuItemSize100";
             this.toolStripMenuItemSize100.Size = new System.Drawing.Size(193, 28);
             this.toolStripMenuItemSize100.Text = "100%";
-            this.toolStripMenuItemSize100.Click += new System.EventHandler(this.toolStripMenuItem100_Click);
+            this.toolStripMenuItemSize100.Click += new System.EventHandler(this.toolStripMenuItemSize100_Click);
             // 
             // toolStripSeparator1
             // 
@@ -197,7 +197,7 @@ namespace TwiCasViewer
             this.buttonClose.TabIndex = 1;
             this.buttonClose.Text = "閉じる";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.button1_Click);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
             // 
             // panelBrowser
             // 
@@ -239,11 +239,11 @@ namespace TwiCasViewer
             this.Name = "FormTwiCasViewerMain";
             this.Text = "TwiCas Viewer";
             this.TopMost = TwiCasViewer.Properties.Settings.Default.TopMost;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTwiCasViewerMain_FormClosing);
+            this.Load += new System.EventHandler(this.FormTwiCasViewerMain_Load);
             this.ResizeBegin += new System.EventHandler(this.FormTwiCasViewerMain_ResizeBegin);
             this.ResizeEnd += new System.EventHandler(this.FormTwiCasViewerMain_ResizeEnd);
-            this.LocationChanged += new System.EventHandler(this.Form1_LocationChanged);
+            this.LocationChanged += new System.EventHandler(this.FormTwiCasViewerMain_LocationChanged);
             this.contextMenuStripViewer.ResumeLayout(false);
             this.panelTop.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
@@ -302,7 +302,7 @@ namespace TwiCasViewer
             formCoverPanel.handler += UserDrop;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormTwiCasViewerMain_Load(object sender, EventArgs e)
         {
             formCoverPanelMove();
             // The size items' check marks follow the HalfSize setting.
@@ -401,7 +401,7 @@ namespace TwiCasViewer
             currentUser = user;
             // The player page comes from the user setting htmlcode, with every __USER__ replaced
             // by the name and __WIDTH__ and __HEIGHT__ by the size below.
-            string new_config = Properties.Settings.Default.htmlcode.Replace("__USER__", user);
+            string html = Properties.Settings.Default.htmlcode.Replace("__USER__", user);
             int w;
             int h;
             // The 100% size is exactly double the 50% size: 640 x 396 against 320 x 198.
@@ -415,8 +415,8 @@ namespace TwiCasViewer
                 w = 640;
                 h = 396;
             }
-            new_config = new_config.Replace("__HEIGHT__", h.ToString());
-            new_config = new_config.Replace("__WIDTH__", w.ToString());
+            html = html.Replace("__HEIGHT__", h.ToString());
+            html = html.Replace("__WIDTH__", w.ToString());
             labelUser.Text = user + " さんのライブ";
             if (webBrowserTwiCasView.Document == null)
             {
@@ -425,7 +425,7 @@ namespace TwiCasViewer
             // The page is written straight into the current document, not navigated to, so the
             // AllowNavigation = false setting does not block it.
             webBrowserTwiCasView.Document.OpenNew(true);
-            webBrowserTwiCasView.Document.Write(new_config);
+            webBrowserTwiCasView.Document.Write(html);
             webBrowserTwiCasView.Document.BackColor = Color.Black;
         }
  
@@ -471,7 +471,7 @@ namespace TwiCasViewer
             ShowPage(TwiCasViewer.Properties.Settings.Default.User);
         }
 
-        private void toolStripMenuItem100_Click(object sender, EventArgs e)
+        private void toolStripMenuItemSize100_Click(object sender, EventArgs e)
         {
             toolStripMenuItemSize50.Checked = false;
             toolStripMenuItemSize100.Checked = true;
@@ -500,17 +500,17 @@ namespace TwiCasViewer
             }
         }
         /// <summary>
-        /// Once any navigation has been cancelled, dropf stays true and every later navigation is
-        /// cancelled as well. A link with no name is cancelled even on the first try.
+        /// Once any navigation has been cancelled, navigationCancelled stays true and every later
+        /// navigation is cancelled as well. A link with no name is cancelled even on the first try.
         /// </summary>
         private void webBrowserTwiCasView_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
-            string url = e.Url.AbsoluteUri.ToString();
+            string url = e.Url.AbsoluteUri;
             string user = TwicasUrl.getUserNameFromUrl(url);
-            if (dropf || user == null || user == "")
+            if (navigationCancelled || user == null || user == "")
             {
                 e.Cancel = true;
-                dropf = true;
+                navigationCancelled = true;
             }
             else
             {
@@ -556,18 +556,17 @@ namespace TwiCasViewer
             // tested against that rectangle once it is moved to where the cover goes.
             ScreenClientRectangle = this.RectangleToScreen(this.webBrowserTwiCasView.ClientRectangle);
             Point p = ScreenClientRectangle.Location;
-            Point p2 = panelBrowser.Location;
             // The cover is pushed down by the panel's offset. For example, a form client origin at
             // screen (100, 200) and a panel at (0, 31) put the cover at (100, 231).
-            p.Offset(p2.X, panelBrowser.Location.Y);
+            p.Offset(panelBrowser.Location.X, panelBrowser.Location.Y);
             formCoverPanel.Location = p;
             ScreenClientRectangle.Location = p;
         }
-        private void Form1_LocationChanged(object sender, EventArgs e)
+        private void FormTwiCasViewerMain_LocationChanged(object sender, EventArgs e)
         {
             formCoverPanelMove();
         }
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormTwiCasViewerMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Settings are also saved when the window is closed by other means than the menu.
             Properties.Settings.Default.Save();
@@ -576,7 +575,7 @@ namespace TwiCasViewer
         {
             return s == null || s == "";
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             Close();
         }
