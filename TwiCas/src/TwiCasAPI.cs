@@ -148,8 +148,7 @@ namespace TwiCas
 
             foreach (Object obj in jA)
             {
-                Type objType = obj.GetType();
-                if (objType.Name == "JObject")
+                if (obj.GetType().Name == "JObject")
                 {
                     // Slots are allocated lazily and then overwritten in place on later calls.
                     if (comment[count] == null)
@@ -216,15 +215,13 @@ namespace TwiCas
                 return liveStatus.live;
             }
 
-            Type objType = jsonObj.GetType();
-
             // Only these fields are reset before parsing. total, viewers, hashtag and title keep
             // their previous values if the response omits them.
             liveStatus.UserID = UserID;
             liveStatus.movieid = "";
             liveStatus.live = false;
 
-            if (objType.Name == "JObject")
+            if (jsonObj.GetType().Name == "JObject")
             {
                 JObject status = jsonObj as JObject;
                 foreach (KeyValuePair<string, JToken> data in status)
